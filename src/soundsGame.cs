@@ -1,0 +1,4 @@
+public enum soundsGame {
+	over = 0,
+	music = 1
+}
