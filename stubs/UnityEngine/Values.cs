@@ -1,0 +1,95 @@
+// A stand-in for the Unity engine: the value types the scripts use.
+using System;
+using System.Globalization;
+
+namespace UnityEngine {
+
+	public struct Vector2 {
+		public float x, y;
+
+		public Vector2 (float x, float y) {
+			this.x = x;
+			this.y = y;
+		}
+
+		public static implicit operator Vector3 (Vector2 v) {
+			return new Vector3 (v.x, v.y, 0);
+		}
+	}
+
+	public struct Vector3 {
+		public float x, y, z;
+
+		public Vector3 (float x, float y, float z) {
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
+
+		public static Vector3 operator + (Vector3 a, Vector3 b) {
+			return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
+		}
+
+		public static Vector3 operator * (Vector3 a, float d) {
+			return new Vector3 (a.x * d, a.y * d, a.z * d);
+		}
+
+		public static implicit operator Vector2 (Vector3 v) {
+			return new Vector2 (v.x, v.y);
+		}
+
+		public override string ToString () {
+			return string.Format (CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
+		}
+	}
+
+	public struct Color {
+		public float r, g, b, a;
+
+		public Color (float r, float g, float b, float a = 1) {
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static Color white { get { return new Color (1, 1, 1); } }
+		public static Color yellow { get { return new Color (1, 0.92f, 0.016f); } }
+
+		public override string ToString () {
+			return string.Format (CultureInfo.InvariantCulture, "RGBA({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", r, g, b, a);
+		}
+	}
+
+	public struct Rect {
+		public float x, y, width, height;
+
+		public Rect (float x, float y, float width, float height) {
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		public override string ToString () {
+			return string.Format (CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", x, y, width, height);
+		}
+	}
+
+	public struct Bounds {
+		public Vector3 center;
+		public Vector3 size;
+
+		public Bounds (Vector3 center, Vector3 size) {
+			this.center = center;
+			this.size = size;
+		}
+
+		public bool Contains (Vector3 point) {
+			return Math.Abs (point.x - center.x) <= size.x / 2 && Math.Abs (point.y - center.y) <= size.y / 2
+				&& Math.Abs (point.z - center.z) <= size.z / 2;
+		}
+	}
+}
