@@ -2,6 +2,7 @@
 // the scripts, feeds a click, a key or a collision, and prints the text screen.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -74,6 +75,18 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in body.Behaviours ()) {
 				Send (b, "OnCollisionEnter2D", collision);
 			}
+		}
+
+		// The inspector: sets a public field of a component on the object from its text.
+		public static bool Set (GameObject go, string field, string value) {
+			foreach (Component c in go.components) {
+				FieldInfo info = c.GetType ().GetField (field);
+				if (info != null) {
+					info.SetValue (c, Convert.ChangeType (value, info.FieldType, CultureInfo.InvariantCulture));
+					return true;
+				}
+			}
+			return false;
 		}
 
 		// The centre, in mouse coordinates, of the named object's collider or of the GUI button so
