@@ -230,6 +230,11 @@ public class PlayerBehaviour : MonoBehaviour {
 				Debug.Log ("Higs Score set to 0");
 		    }
 		}
+		//abre a pergunta de sair do jogo (botao voltar no android)
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			count = 1;
+			Time.timeScale = 0;
+		}
 		Advertisement ();
 	}
 
@@ -301,6 +306,7 @@ public class PlayerBehaviour : MonoBehaviour {
 		transform.position = pos;
 
 		PlayerBehaviour.animChooser = true;
+		SoundController.playSound (soundsGame.over);
 		Debug.Log("Game Over!");
 	
 		deathcount.deaths ++;

@@ -70,6 +70,20 @@ public class ScoreController : MonoBehaviour {
 	void SignOut () {
 		isloged = false;
 	}
+	public void ShowLeaderboard () {
+		if (isloged) {
+			Social.ShowLeaderboardUI ();
+		}else {
+			leaderboardscript.tryedlog = true;
+		}
+	}
+	public void ShowAchievements () {
+		if (isloged) {
+			Social.ShowAchievementsUI ();
+		}else {
+			leaderboardscript.tryedlog = true;
+		}
+	}
 
 
 	void Start () {
