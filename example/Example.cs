@@ -93,12 +93,6 @@ public static class Example {
 		b.OnLifeLoss = lifeLoss;
 	}
 
-	static AudioSource Audio (string name, string clip) {
-		AudioSource source = Make (name, 0, 0).AddComponent<AudioSource> ();
-		source.clip = new AudioClip { name = clip };
-		return source;
-	}
-
 	// An inactive prefab with a moving ObstacleBehaviour.
 	static GameObject Obstacle (string name, float speed, int score) {
 		GameObject go = Make (name, 0, 0);
@@ -178,12 +172,16 @@ public static class Example {
 		scores.PlayGamesActive = true;
 		scores.leaderboardID = "board.highscore";
 		scores.mostdeathsID = "board.deaths";
-		AudioSource sounds = Audio ("SoundController", "music");
-		sounds.gameObject.AddComponent<SoundController> ().sound_over = new AudioClip { name = "sound_over" };
-		AudioScript music = Audio ("Music", "music1").gameObject.AddComponent<AudioScript> ();
-		music.musica1 = new AudioClip { name = "music1" };
-		music.musica2 = new AudioClip { name = "music2" };
-		AudioSource menu = Audio ("MenuMusic", "menu");
+		GameObject sounds = Make ("SoundController", 0, 0);
+		sounds.AddComponent<AudioSource> ();
+		sounds.AddComponent<SoundController> ().sound_over = new AudioClip { name = "sound_over" };
+		GameObject music = Make ("Music", 0, 0);
+		music.AddComponent<AudioSource> ();
+		AudioScript clips = music.AddComponent<AudioScript> ();
+		clips.musica1 = new AudioClip { name = "music1" };
+		clips.musica2 = new AudioClip { name = "music2" };
+		AudioSource menu = Make ("MenuMusic", 0, 0).AddComponent<AudioSource> ();
+		menu.clip = new AudioClip { name = "menu" };
 		menu.volume = 0.5f;
 		menu.gameObject.AddComponent<AudioScript_start> ();
 

@@ -28,7 +28,7 @@ namespace UnityEngine {
 			Social.localUser = new LocalUser ();
 			Social.scores.Clear ();
 			Social.achievements.Clear ();
-			PlayerPrefs.path = PlayerPrefs.path;
+			PlayerPrefs.path = PlayerPrefs.path; // read again from the file
 		}
 
 		// The object of that name, an active one first.
