@@ -82,9 +82,9 @@ public static class Example {
 		return go.AddComponent<T> ();
 	}
 
-	// A button whose collider sits in screen pixels; it sends once in each state its flags name.
-	static void Button (Component on, GameObject target, string method, bool idle, bool inGame, bool lifeLoss, float width = 300) {
-		on.gameObject.AddComponent<Collider> ().size = new Vector3 (width, 60, 1);
+	// A button whose collider sits in the world before the camera; it sends once in each state its flags name.
+	static void Button (Component on, GameObject target, string method, bool idle, bool inGame, bool lifeLoss, float width = 4) {
+		on.gameObject.AddComponent<Collider> ().size = new Vector3 (width, 0.8f, 1);
 		button b = on.gameObject.AddComponent<button> ();
 		b.target = target;
 		b.MethodToCall = method;
@@ -118,7 +118,7 @@ public static class Example {
 
 	public static void GameScene () {
 		Host.Clear ();
-		Camera camera = Make ("Main Camera", 0, 0, -10).AddComponent<Camera> ();
+		Camera camera = MainCamera ();
 		camera.backgroundColor = new Color (0.5f, 0.8f, 1);
 		Light sun = Make ("Sun", 0, 10).AddComponent<Light> ();
 		sun.intensity = 0.16f;
@@ -155,7 +155,7 @@ public static class Example {
 		pb.diftime = 10;
 		pb.difrate = 0.25f;
 		pb.MudarCenario = true;
-		pb.numeroJointPos2 = 560;
+		pb.numeroJointPos2 = 3;
 		pb.skin = new GUISkin ();
 		pb._MainCamera = camera.gameObject;
 		pb._SunLight = sun.gameObject;
@@ -210,7 +210,7 @@ public static class Example {
 		clouds.maxObjects = 4;
 
 		Label<namebahaviour> ("Title", 0.5f, 0.9f);
-		Button (Label<TutorialGUIBehaviour> ("Tutorial", 640, 500), player, "StartGame", true, false, false, 600);
+		Button (Label<TutorialGUIBehaviour> ("Tutorial", 0, 2), player, "StartGame", true, false, false, 8);
 		Label<scoreShow> ("Score", 0.1f, 0.9f);
 		Label<deathcount> ("DeathCount", 0.5f, 0.1f);
 		Label<gameOVerScore> ("GameOverScore", 0.5f, 0.7f);
@@ -226,20 +226,20 @@ public static class Example {
 		phrases.specialZero = "Really?";
 		phrases.specialHigh = "New record!";
 		Label<Credits> ("Credits", 0.5f, 0.3f);
-		GUI_playAgain playAgain = Label<GUI_playAgain> ("PlayAgain", 640, 250);
+		GUI_playAgain playAgain = Label<GUI_playAgain> ("PlayAgain", 0, -1.5f);
 		playAgain.isplayagain = true;
 		Button (playAgain, player, "Reset", false, false, true);
-		Button (Label<GUI_playAgain> ("Login", 1150, 60), scores.gameObject, "SignIn", true, false, true);
-		leaderboardscript leaderboard = Label<leaderboardscript> ("Leaderboard", 640, 170);
+		Button (Label<GUI_playAgain> ("Login", 6.5f, -4.2f), scores.gameObject, "SignIn", true, false, true);
+		leaderboardscript leaderboard = Label<leaderboardscript> ("Leaderboard", 0, -2.6f);
 		Button (leaderboard, scores.gameObject, "ShowLeaderboard", false, false, true);
-		Button (Label<achievementsScript> ("Achievements", 640, 100), scores.gameObject, "ShowAchievements", false, false, true);
-		GameObject mute = Make ("MuteButton", 1220, 660);
+		Button (Label<achievementsScript> ("Achievements", 0, -3.6f), scores.gameObject, "ShowAchievements", false, false, true);
+		GameObject mute = Make ("MuteButton", 7.7f, 4.2f);
 		mute.AddComponent<Renderer> ();
 		mute.AddComponent<Animator> ();
-		Button (mute.transform, player, "Mute", true, true, false, 80);
-		GameObject store = Make ("PlayStore", 60, 660);
+		Button (mute.transform, player, "Mute", true, true, false, 1);
+		GameObject store = Make ("PlayStore", -7.7f, 4.2f);
 		store.AddComponent<Renderer> ();
-		Button (store.transform, player, "OpenPlaySotre", true, true, false, 80);
+		Button (store.transform, player, "OpenPlaySotre", true, true, false, 1);
 
 		pb.playagain = playAgain.gameObject;
 		pb.leaderboard = leaderboard.gameObject;
@@ -250,17 +250,24 @@ public static class Example {
 
 	public static void SpinScene () {
 		Host.Clear ();
-		GameObject car = Make ("Car", 640, 360);
+		MainCamera ();
+		GameObject car = Make ("Car", 0, 0);
 		car.AddComponent<Rigidbody> ();
 		ColliderButtonSceneController controller = Make ("Controller", 0, 0).AddComponent<ColliderButtonSceneController> ();
 		controller.car = car.AddComponent<TorqueSpin> ();
-		controller.leftArrow = Arrow ("LeftArrow", 320);
-		controller.rightArrow = Arrow ("RightArrow", 960);
+		controller.leftArrow = Arrow ("LeftArrow", -4);
+		controller.rightArrow = Arrow ("RightArrow", 4);
+	}
+
+	static Camera MainCamera () {
+		GameObject go = Make ("Main Camera", 0, 0, -10);
+		go.tag = "MainCamera";
+		return go.AddComponent<Camera> ();
 	}
 
 	static ColliderButton Arrow (string name, float x) {
-		GameObject go = Make (name, x, 100);
-		go.AddComponent<Collider> ().size = new Vector3 (200, 100, 1);
+		GameObject go = Make (name, x, -3.5f);
+		go.AddComponent<Collider> ().size = new Vector3 (2, 1, 1);
 		return go.AddComponent<ColliderButton> ();
 	}
 }

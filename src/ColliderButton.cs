@@ -9,7 +9,7 @@ public class ColliderButton : MonoBehaviour {
 	public event PressHandler OnPress;
 
 	void Update () {
-		if(Input.GetMouseButtonDown(0) && collider.bounds.Contains(Input.mousePosition)){
+		if(Input.GetMouseButtonDown(0) && collider.bounds.IntersectRay(Camera.main.ScreenPointToRay(Input.mousePosition))){
 			if(OnPress != null){
 				OnPress(this);
 			}

@@ -32,7 +32,7 @@ public class button : MonoBehaviour {
 				// each frame. The four checks are independent, so several matching flags send it
 				// more than once in the same frame.
 				if(Input.GetMouseButton(0)){
-					if(collider.bounds.Contains(Input.mousePosition)){
+					if(collider.bounds.IntersectRay(Camera.main.ScreenPointToRay(Input.mousePosition))){
 						target.BroadcastMessage(MethodToCall);
 					}
 				}
@@ -40,7 +40,7 @@ public class button : MonoBehaviour {
 			
 			if(PlayerBehaviour.inGame==true && OnInGame==true){
 				if(Input.GetMouseButton(0)){
-					if(collider.bounds.Contains(Input.mousePosition)){
+					if(collider.bounds.IntersectRay(Camera.main.ScreenPointToRay(Input.mousePosition))){
 						target.BroadcastMessage(MethodToCall);
 					}
 				}
@@ -48,7 +48,7 @@ public class button : MonoBehaviour {
 			
 			if(PlayerBehaviour.lifeLoss==true && OnLifeLoss==true){
 				if(Input.GetMouseButton(0)){
-					if(collider.bounds.Contains(Input.mousePosition)){
+					if(collider.bounds.IntersectRay(Camera.main.ScreenPointToRay(Input.mousePosition))){
 						target.BroadcastMessage(MethodToCall);
 					}
 				}
@@ -56,7 +56,7 @@ public class button : MonoBehaviour {
 			
 			if(PlayerBehaviour.lifeLoss==false && OnLifeLossFalse==true){
 				if(Input.GetMouseButton(0)){
-					if(collider.bounds.Contains(Input.mousePosition)){
+					if(collider.bounds.IntersectRay(Camera.main.ScreenPointToRay(Input.mousePosition))){
 						target.BroadcastMessage(MethodToCall);
 					}
 				}

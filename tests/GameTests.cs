@@ -76,13 +76,13 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void ClickOnThePromptStartsARun () {
-		Assert.Equal (560, Host.Find ("MuteButton").transform.position.y);
+		Assert.Equal (3, Host.Find ("MuteButton").transform.position.y);
 		Assert.DoesNotContain ("RunOnly", Shown);
 		Do ("click Tutorial");
 		Assert.True (Host.Find ("RockSpawner").activeSelf);
 		Assert.True (Host.Find ("LifeSpawner").activeSelf);
 		Assert.False (Host.Find ("Leaderboard").activeSelf);
-		Assert.Equal (660, Host.Find ("MuteButton").transform.position.y);
+		Assert.Equal (4.2f, Host.Find ("MuteButton").transform.position.y);
 		Assert.Contains ("Score: Score: 0", Shown);
 		Assert.Contains ("RunOnly: at", Shown);
 	}

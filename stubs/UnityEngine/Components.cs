@@ -139,9 +139,28 @@ namespace UnityEngine {
 		}
 	}
 
+	// An orthographic camera looking along z.
 	public class Camera : Component {
-		public float aspect;
+		public float aspect = (float) Screen.width / Screen.height;
+		public float orthographicSize = 5;
 		public Color backgroundColor;
+
+		// The first active camera tagged MainCamera.
+		public static Camera main {
+			get { return Host.scene.Where (go => go.active && go.tag == "MainCamera").Select (go => go.GetComponent<Camera> ()).FirstOrDefault (); }
+		}
+
+		public Ray ScreenPointToRay (Vector3 position) {
+			Vector3 at = transform.position;
+			return new Ray (new Vector3 (at.x + (position.x / Screen.width * 2 - 1) * orthographicSize * aspect,
+				at.y + (position.y / Screen.height * 2 - 1) * orthographicSize, at.z), new Vector3 (0, 0, 1));
+		}
+
+		internal Vector3 WorldToScreenPoint (Vector3 position) {
+			Vector3 at = transform.position;
+			return new Vector3 (((position.x - at.x) / (orthographicSize * aspect) + 1) / 2 * Screen.width,
+				((position.y - at.y) / orthographicSize + 1) / 2 * Screen.height, position.z - at.z);
+		}
 
 		internal override string Describe () {
 			return "background " + backgroundColor;

@@ -94,7 +94,7 @@ namespace UnityEngine {
 		public static Vector3? Locate (string name) {
 			GameObject go = Find (name);
 			if (go != null && go.GetComponent<Collider> () != null) {
-				return go.GetComponent<Collider> ().bounds.center;
+				return Camera.main.WorldToScreenPoint (go.GetComponent<Collider> ().bounds.center);
 			}
 			foreach (var drawn in GUI.drawn.Where (d => d.kind == "button" && d.text == name)) {
 				return new Vector3 (drawn.rect.x + drawn.rect.width / 2, Screen.height - drawn.rect.y - drawn.rect.height / 2, 0);

@@ -78,6 +78,16 @@ namespace UnityEngine {
 		}
 	}
 
+	public struct Ray {
+		public Vector3 origin;
+		public Vector3 direction;
+
+		public Ray (Vector3 origin, Vector3 direction) {
+			this.origin = origin;
+			this.direction = direction;
+		}
+	}
+
 	public struct Bounds {
 		public Vector3 center;
 		public Vector3 size;
@@ -90,6 +100,24 @@ namespace UnityEngine {
 		public bool Contains (Vector3 point) {
 			return Math.Abs (point.x - center.x) <= size.x / 2 && Math.Abs (point.y - center.y) <= size.y / 2
 				&& Math.Abs (point.z - center.z) <= size.z / 2;
+		}
+
+		// Whether the ray meets the box: its stretches between each pair of faces overlap ahead of it.
+		public bool IntersectRay (Ray ray) {
+			float near = 0, far = float.PositiveInfinity;
+			return Slab (ray.origin.x, ray.direction.x, center.x, size.x, ref near, ref far)
+				&& Slab (ray.origin.y, ray.direction.y, center.y, size.y, ref near, ref far)
+				&& Slab (ray.origin.z, ray.direction.z, center.z, size.z, ref near, ref far);
+		}
+
+		static bool Slab (float origin, float direction, float center, float size, ref float near, ref float far) {
+			if (direction == 0) {
+				return Math.Abs (origin - center) <= size / 2;
+			}
+			float enter = (center - size / 2 - origin) / direction, leave = (center + size / 2 - origin) / direction;
+			near = Math.Max (near, Math.Min (enter, leave));
+			far = Math.Min (far, Math.Max (enter, leave));
+			return near <= far;
 		}
 	}
 }
