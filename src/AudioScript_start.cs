@@ -29,12 +29,14 @@ public class AudioScript_start : MonoBehaviour {
 	}
 	
 	void PlaySound(){
-		audio.Play();
+		if(audio.isPlaying==false){
+			audio.Play();
+		}
 		if(audio.volume<MaxSound){
 			 audio.volume=audio.volume+0.01f;
 		}
 		else{
-			audio.volume=0.5f;
+			audio.volume=MaxSound;
 		}
 	}
 	

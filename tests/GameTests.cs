@@ -266,9 +266,11 @@ public class GameTests : IDisposable {
 		Assert.False (menu.isPlaying);
 		for (int run = 0; run < 8; run++) {
 			AudioClip last = music.clip;
+			int heard = log.ToString ().Length;
 			Do ("set Player.kill true", "wait 120");
 			Assert.False (music.isPlaying);
 			Assert.True (menu.isPlaying);
+			Assert.Equal (2, log.ToString ().Substring (heard).Split ("MenuMusic plays menu").Length);
 			Do ("click PlayAgain", "wait 30");
 			Assert.True (music.isPlaying);
 			Assert.NotEqual (last, music.clip);

@@ -16,10 +16,9 @@ namespace UnityEngine {
 
 		public bool isPlaying { get; private set; }
 
+		// Each call starts the clip from its beginning.
 		public void Play () {
-			if (!isPlaying) {
-				Debug.Log (name + " plays " + clip.name);
-			}
+			Debug.Log (name + " plays " + clip.name);
 			isPlaying = true;
 		}
 
