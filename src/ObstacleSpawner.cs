@@ -43,6 +43,10 @@ public class ObstacleSpawner : MonoBehaviour
 		if (OverrideInspectorData) {
 
 			//muda a velocidade dependendo da pontuacao
+			if(ScoreController.Score == 0) {
+				maxRocks = 5;
+				rateSpawn = 0.9f;
+			}
 			if(ScoreController.Score >= 1 && ScoreController.Score < 2) {
 				maxRocks = 2;
 				rateSpawn = 0.4f;

@@ -15,7 +15,7 @@ public class offsetBehaviour : MonoBehaviour {
 	void Update () {
 		//move a textura apenas quando o jogo nao esta pausado
 		if (Time.timeScale > 0) {
-			offset += 0.001f;
+			offset += 0.06f * Time.deltaTime;
 			currentMaterial.SetTextureOffset ("_MainTex", new Vector2 (offset * speed, 0));
 		}
 	}
