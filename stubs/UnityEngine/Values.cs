@@ -97,11 +97,6 @@ namespace UnityEngine {
 			this.size = size;
 		}
 
-		public bool Contains (Vector3 point) {
-			return Math.Abs (point.x - center.x) <= size.x / 2 && Math.Abs (point.y - center.y) <= size.y / 2
-				&& Math.Abs (point.z - center.z) <= size.z / 2;
-		}
-
 		// Whether the ray meets the box: its stretches between each pair of faces overlap ahead of it.
 		public bool IntersectRay (Ray ray) {
 			float near = 0, far = float.PositiveInfinity;
