@@ -127,8 +127,8 @@ public class PlayerBehaviour : MonoBehaviour {
 		PlayerBehaviour.pontosPlayer = 0;
 
 		//android
-		i4 = 0;
-		i5 = 0;
+		startCount = 0;
+		overCount = 0;
 		diflevel = 1;
 		
 	}
@@ -162,7 +162,7 @@ public class PlayerBehaviour : MonoBehaviour {
 					click = true;
 				}
 
-				if(i4 == 0) {
+				if(startCount == 0) {
 					//inicializa o rock spawner
 					if(isDifEnabled == true && diflevel < maxdiflevel) {
 						InvokeRepeating ("DifficultyIncrease", diftime, diftime);
@@ -173,11 +173,11 @@ public class PlayerBehaviour : MonoBehaviour {
 						lifespawner.SetActive(true);
 					}
 					leaderboard.SetActive(false);
-					i4 ++;
+					startCount ++;
 				}
 			}
 			//quando o player morre essa fun√ß√£o aumenta o if um e impede ele de bugar
-			if (PlayerBehaviour.lifeLoss && i5 == 0) {
+			if (PlayerBehaviour.lifeLoss && overCount == 0) {
 					//para a fun√ß√£o da dificuldade
 					CancelInvoke();
 					rockSpawner.SetActive(false);
@@ -186,7 +186,7 @@ public class PlayerBehaviour : MonoBehaviour {
 					lifespawner.SetActive(false);
 				}
 					SpeedRate = startspeedrate; //reseta a velocidade para seu estado natural
-					i5 ++;
+					overCount ++;
 					Over ();
 			}
 		}else {
@@ -232,7 +232,7 @@ public class PlayerBehaviour : MonoBehaviour {
 		}
 		//abre a pergunta de sair do jogo (botao voltar no android)
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-			count = 1;
+			exitDialog = 1;
 			Time.timeScale = 0;
 		}
 		Advertisement ();
@@ -240,10 +240,10 @@ public class PlayerBehaviour : MonoBehaviour {
 
 	public GUISkin skin;
 
-	int count;
+	int exitDialog;
 
 	void OnGUI() {
-		if (count == 1) {
+		if (exitDialog == 1) {
 			GUI.skin = skin;
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height),"");
 			GUI.Label(new Rect((Screen.width*1/4), (Screen.height*1/6), (Screen.width*2/4), (Screen.height*1/6)), "Are you sure you want to exit the game?");
@@ -251,7 +251,7 @@ public class PlayerBehaviour : MonoBehaviour {
 				Application.Quit();
 			}
 			if(GUI.Button(new Rect((Screen.width/4), (Screen.height*4/8), (Screen.width/2), (Screen.height/8)), "No")) {
-				count = 0;
+				exitDialog = 0;
 				Time.timeScale = 1;
 			}
 		}
@@ -358,8 +358,8 @@ public class PlayerBehaviour : MonoBehaviour {
 			PlayerBehaviour.pontosPlayer = 0;
 
 			//android
-			i4 = 0;
-			i5 = 0;
+			startCount = 0;
+			overCount = 0;
 
 			//android
 			ScoreController.iscore = 0;
@@ -469,6 +469,6 @@ public class PlayerBehaviour : MonoBehaviour {
 		}
 	}
 	//android
-	private int i4 = 0;
-	private int i5  = 0;
+	private int startCount = 0;
+	private int overCount  = 0;
 }
