@@ -17,9 +17,9 @@ public class GameOverController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         guiText.text = "";
-		double fontsize = guiText.fontSize;
-		double higherX = ((Screen.width * fontsize) / 640);
-		guiText.fontSize = (int) higherX;
+		double sizeRate = guiText.fontSize;
+		double fontSize = ((Screen.width * sizeRate) / 640);
+		guiText.fontSize = (int) fontSize;
 	}
 	void OnGUI () {
 

@@ -78,10 +78,10 @@ public class PlayerBehaviour : MonoBehaviour {
 		_MainCamera.camera.aspect = 1.7f;
 
 		//faz um ajuste da letra para qualquer resolu√ß√£o da tela
-		double fontsize = skin.button.fontSize;
-		double higherX = ((Screen.width * fontsize) / 1280);
-		skin.button.fontSize = (int) higherX;
-		skin.label.fontSize = (int)higherX;
+		double sizeRate = skin.button.fontSize;
+		double fontSize = ((Screen.width * sizeRate) / 1280);
+		skin.button.fontSize = (int) fontSize;
+		skin.label.fontSize = (int)fontSize;
 
 		btJointPos1 = muteButton.transform.position;
 		muteButton.transform.position = new Vector3 (btJointPos1.x, numeroJointPos2, btJointPos1.z);
