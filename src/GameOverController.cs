@@ -38,7 +38,7 @@ public class GameOverController : MonoBehaviour {
 					guiText.text = specialHigh;
 				}
 			}else {
-	            FraseEscolhida = (int)Random.Range(RandomMIN, RandomMax);
+	            FraseEscolhida = Random.Range(RandomMIN, RandomMax);
 	            switch (FraseEscolhida)
 	            {
 	                case 1: guiText.text = frase1;
