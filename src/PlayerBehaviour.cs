@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class PlayerBehaviour : MonoBehaviour {
 
-	//vari√°veis do player
+	//variáveis do player
 	public Transform mesh;
 	public bool onFly = false;
 	public static bool lifeLoss;
 	public int jumpForce;
 	
 	//pra inicilaizar o jogador
-	public static bool inGame = false; //variavel de inicializa√ß√£o do player
+	public static bool inGame = false; //variavel de inicialização do player
 	private Animator animationPlayer; // animation controller
 	private bool AdActive = false;
 	private bool click = false;
@@ -17,7 +17,7 @@ public class PlayerBehaviour : MonoBehaviour {
 	public bool pause;
 	public bool kill;
 
-	//fun√ß√µes referentes a velocidade do jogo
+	//funções referentes a velocidade do jogo
 	public static float SpeedRate;
 	public float SpeedRateEditor;
 
@@ -27,14 +27,14 @@ public class PlayerBehaviour : MonoBehaviour {
 	public static bool animChooser;
 	public float timetoreset;
 	
-	//l√≥gica do spawn (posi√ß√£o inicial do player)
+	//lógica do spawn (posição inicial do player)
 	private Vector2 aspect;
 	public static float spawnX;
 	public static float spawnY;
 	public static double positionX;
 	public static double positionY;
 	
-	//rock√™ts
+	//rockêts
 	public static int rockAlive;
 	public int ROCKALIVE;
 	public static bool killrocks;
@@ -42,7 +42,7 @@ public class PlayerBehaviour : MonoBehaviour {
 	//itens para o pause e unpause
 	public bool resetHighScore;
 	
-	//configura√ß√£o do som
+	//configuração do som
 	public bool MudarCenario;
 	public int cenario;
 	private Animator muteanim;
@@ -77,7 +77,7 @@ public class PlayerBehaviour : MonoBehaviour {
 
 		_MainCamera.camera.aspect = 1.7f;
 
-		//faz um ajuste da letra para qualquer resolu√ß√£o da tela
+		//faz um ajuste da letra para qualquer resolução da tela
 		double sizeRate = skin.button.fontSize;
 		double fontSize = ((Screen.width * sizeRate) / 1280);
 		skin.button.fontSize = (int) fontSize;
@@ -108,22 +108,22 @@ public class PlayerBehaviour : MonoBehaviour {
 			lifespawner.SetActive (false);
 		}
 
-		//seta o jogo como n√£o pausado
+		//seta o jogo como não pausado
 		pause = false;
 
-		//seta inGame e killrocks para falso, nescess√°rio dependendo da cena
+		//seta inGame e killrocks para falso, nescessário dependendo da cena
 		PlayerBehaviour.inGame = false;
 		PlayerBehaviour.killrocks = false;
 
 		//seta a velocidade para 0 para segurar a capivara
 		GetComponent<Rigidbody2D>().velocity = new Vector2 (0, 0);
 
-		//pega uma refencia da posi√ß√£o que o player aparece e salva
+		//pega uma refencia da posição que o player aparece e salva
 		PlayerBehaviour.spawnX = transform.position.x;
 		PlayerBehaviour.spawnY = transform.position.y;
 		Debug.Log ("spawnX = " + spawnX + " spawnY = " + spawnY);
 
-		//seta pontos para 0 at√© que haj√° alguma pontua√ß√£o
+		//seta pontos para 0 até que hajá alguma pontuação
 		PlayerBehaviour.pontosPlayer = 0;
 
 		//android
@@ -137,25 +137,25 @@ public class PlayerBehaviour : MonoBehaviour {
 	void Update () {
 		PlayerBehaviour.dificultlevel = diflevel;
 
-		//fun√ß√µes fisicas
+		//funções fisicas
 		if (inGame) {
 
-			// define se o player esta pulando para chamar a anima√ß√£o
+			// define se o player esta pulando para chamar a animação
 			animationPlayer.SetBool("callJump", onFly);
 
-			//coleta a posi√ß√£o para verificar a morte na fun√ß√£o seguinte
+			//coleta a posição para verificar a morte na função seguinte
 			Vector3 pos = transform.position;
 			PlayerBehaviour.positionX = transform.position.x;
 			PlayerBehaviour.positionY = transform.position.y;
 
-			//verifica√ß√£o da morte
+			//verificação da morte
 			if (pos.x < -9.5f) {
 				PlayerBehaviour.lifeLoss = true;
 			} else {
 				PlayerBehaviour.lifeLoss = false;
 			}
 
-			//for√ßa o player a pular
+			//força o player a pular
 			if (!lifeLoss) {
 				if (Input.GetMouseButtonDown(0)){
 					//inicia o pulo do jogador
@@ -176,9 +176,9 @@ public class PlayerBehaviour : MonoBehaviour {
 					startCount ++;
 				}
 			}
-			//quando o player morre essa fun√ß√£o aumenta o if um e impede ele de bugar
+			//quando o player morre essa função aumenta o if um e impede ele de bugar
 			if (PlayerBehaviour.lifeLoss && overCount == 0) {
-					//para a fun√ß√£o da dificuldade
+					//para a função da dificuldade
 					CancelInvoke();
 					rockSpawner.SetActive(false);
 					leaderboard.SetActive(true);
@@ -193,7 +193,7 @@ public class PlayerBehaviour : MonoBehaviour {
 			leaderboard.SetActive(false);
 		}
 
-		SpeedRateEditor = SpeedRate; //essa fun√ß√£o apenas mostrar a velocidade no editor
+		SpeedRateEditor = SpeedRate; //essa função apenas mostrar a velocidade no editor
 
 		//configuracao do som
 		if (PlayerPrefs.GetInt ("muted") == 0) {
@@ -205,13 +205,13 @@ public class PlayerBehaviour : MonoBehaviour {
 			muteanim.SetBool("mutebool", false);
 		}
 
-		//mostra o n√∫mero de rockets no editor
+		//mostra o número de rockets no editor
 		ROCKALIVE = PlayerBehaviour.rockAlive;
 
 		//serve para mostrar se o player morreu no editor
 		lifeLOSS = PlayerBehaviour.lifeLoss;
 
-		//fun√ß√µes que funcionam apenas no editor
+		//funções que funcionam apenas no editor
 		if (Application.isEditor) {
 			//da kill no player
 			if (kill) {
@@ -267,7 +267,7 @@ public class PlayerBehaviour : MonoBehaviour {
 
 
 	void FixedUpdate () {
-		// verifica se o player est√° no chao
+		// verifica se o player está no chao
 		if (GetComponent<Rigidbody2D>().velocity.y != 0 && onFly) {
 			onFly = true;
 		} else {
@@ -330,7 +330,7 @@ public class PlayerBehaviour : MonoBehaviour {
 				Cenario();
 			}
 
-			//for√ßa todas as rockets a sumirem
+			//força todas as rockets a sumirem
 			PlayerBehaviour.killrocks = true;
 
 			//reseta o player
@@ -345,13 +345,13 @@ public class PlayerBehaviour : MonoBehaviour {
 			leaderboardscript.tryedlog = false;
 			ScoreController.NewHighScorenotification = false;
 
-			//corrige o erro de pulo ap√≥s a morte
+			//corrige o erro de pulo após a morte
 			click = false;
 			
 			//reseta a dificuldade das rockets
 			diflevel = 1;
 
-			//reseta a vari√°vel que conta a quantidade de rockets ativas
+			//reseta a variável que conta a quantidade de rockets ativas
 			PlayerBehaviour.rockAlive = 0;
 
 			//reseta pontos adicionais
@@ -365,14 +365,14 @@ public class PlayerBehaviour : MonoBehaviour {
 			ScoreController.iscore = 0;
 
 			//respawna o player em seu lugar original
-			//para saber a posi√ß√£o original consulte a fun√ß√£o start
+			//para saber a posição original consulte a função start
 			Vector3 pos = transform.position;
 			pos.x = PlayerBehaviour.spawnX;
 			pos.y = PlayerBehaviour.spawnY;
 			transform.position = pos;
 			Debug.Log ("spawned");
 
-			//seta lifeloss para falso, nescess√°rio dependendo da cena
+			//seta lifeloss para falso, nescessário dependendo da cena
 			PlayerBehaviour.lifeLoss = false;
 
 		}
@@ -404,7 +404,7 @@ public class PlayerBehaviour : MonoBehaviour {
 	}
 	void CenarioDia() {
 		Debug.Log ("**CENARIO** mudando para dia");
-		//muda o cen√°rio
+		//muda o cenário
 		_Sky.transform.position = _SkyPositionDay;
 		_MainCamera.camera.backgroundColor = cameradia;
 		_SunLight.light.intensity = 0.16f;
@@ -441,7 +441,7 @@ public class PlayerBehaviour : MonoBehaviour {
 	}
 
 	public void Mute () {
-		//fun√ß√£o para mutar o jogo
+		//função para mutar o jogo
 
 		if (AudioListener.pause == false) {
 			AudioListener.pause = true;

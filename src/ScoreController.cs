@@ -1,7 +1,7 @@
 //Libs:
 using UnityEngine;
 
-// CLASSIFICA√á√ÉO:
+// CLASSIFICAÇÃO:
 // BEST SCORE VS DEATH COUNT 
 // (QUASE COMO NO GAME)
 
@@ -10,7 +10,7 @@ public class ScoreController : MonoBehaviour {
 	//Controle:
 	public static ScoreController Instance;
 
-	//Pontua√ß√£o global:
+	//Pontuação global:
 	public static int Score;
 	public static int highScore;
 
@@ -38,13 +38,13 @@ public class ScoreController : MonoBehaviour {
 						"if(typeof(kongregateUnitySupport) != 'undefined'){ kongregateUnitySupport.initAPI('MyUnityObject', 'OnKongregateAPILoaded');};"
 						);
 
-		//inicializa a pontuacao como 0 no inicio do jogo (para n√£o bugar)
+		//inicializa a pontuacao como 0 no inicio do jogo (para não bugar)
 		isloged = false;
 		ScoreController.Score = 0; 
-		if (PlayerPrefs.HasKey ("HighScore") == false) { //reseta o highscore caso n√£o tenha um
+		if (PlayerPrefs.HasKey ("HighScore") == false) { //reseta o highscore caso não tenha um
 			PlayerPrefs.SetInt("HighScore", 0);
 		}
-		if (PlayerPrefs.HasKey ("reset3") == false) { //reseta o highscore caso n√£o tenha um
+		if (PlayerPrefs.HasKey ("reset3") == false) { //reseta o highscore caso não tenha um
 			PlayerPrefs.SetInt("HighScore", 0);
 			PlayerPrefs.SetInt("reset3", 1);
 		}
